@@ -244,7 +244,7 @@ namespace CorrelationEdgeSupportTool
       numericUpDownW.Value = m_parserNode.CorrWidth;
       numericUpDownH.Value = m_parserNode.CorrHeight;
       textBoxSigmoidK.Text = m_parserNode.CorrSigmoidK.ToString();
-      numericUpDownVarThre.Value = m_parserNode.CorrVarThre;
+      numericUpDownVarThre.Value = (decimal)m_parserNode.CorrVarThre;
       numericUpDownMagThre.Value = m_parserNode.CorrMagThre;
     }
 
@@ -790,7 +790,7 @@ namespace CorrelationEdgeSupportTool
       {
         int varThre = (int)numericUpDownVarThre.Value;
         m_parserNode.CorrVarThre = varThre;
-        numericUpDownVarThre.Value = m_parserNode.CorrVarThre;
+        numericUpDownVarThre.Value = (decimal)m_parserNode.CorrVarThre;
       }
       else if (sender.Equals(trackBarMagThre))
       {
