@@ -6,6 +6,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
@@ -57,8 +58,15 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public double YValue { get; set; }
     }
 
-    public class DataPointCollection : List<DataPoint>
+    /// <summary>Points of one series; a change repaints the chart that holds the series.</summary>
+    public class DataPointCollection : Collection<DataPoint>
     {
+        internal Chart Chart;
+
+        protected override void InsertItem(int index, DataPoint item) { base.InsertItem(index, item); Chart?.Invalidate(); }
+
+        protected override void ClearItems() { base.ClearItems(); Chart?.Invalidate(); }
+
         public int AddXY(double x, double y)
         {
             Add(new DataPoint { XValue = x, YValue = y });
@@ -79,14 +87,24 @@ namespace System.Windows.Forms.DataVisualization.Charting
         public DataPointCollection Points { get; } = new DataPointCollection();
     }
 
+    public class SeriesCollection : Collection<Series>
+    {
+        private readonly Chart chart;
+
+        internal SeriesCollection(Chart chart) { this.chart = chart; }
+
+        protected override void InsertItem(int index, Series item) { item.Points.Chart = chart; base.InsertItem(index, item); }
+    }
+
     public class Chart : Control, ISupportInitialize
     {
         public List<ChartArea> ChartAreas { get; } = new List<ChartArea>();
         public List<Legend> Legends { get; } = new List<Legend>();
-        public List<Series> Series { get; } = new List<Series>();
+        public SeriesCollection Series { get; }
 
         public Chart()
         {
+            Series = new SeriesCollection(this);
             DoubleBuffered = true;
             BackColor = Color.White;
         }
