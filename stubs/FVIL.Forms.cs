@@ -55,13 +55,19 @@ namespace FVIL.Forms
             if (null != image)
                 AutoScrollMinSize = new Size((int)Math.Ceiling(image.HorzSize * Display.Magnification),
                                              (int)Math.Ceiling(image.VertSize * Display.Magnification));
-            Display.Origin = new Point(-AutoScrollPosition.X, -AutoScrollPosition.Y);
+            KeepOrigin();
             base.Refresh();
+        }
+
+        /// <summary>Tells the display where the view has scrolled to, for DPtoIP and drawing.</summary>
+        private void KeepOrigin()
+        {
+            Display.Origin = new Point(-AutoScrollPosition.X, -AutoScrollPosition.Y);
         }
 
         protected override void OnScroll(ScrollEventArgs se)
         {
-            Display.Origin = new Point(-AutoScrollPosition.X, -AutoScrollPosition.Y);
+            KeepOrigin();
             base.OnScroll(se);
         }
 
@@ -70,7 +76,7 @@ namespace FVIL.Forms
             base.OnPaint(e);
             if (null == bitmap)
                 return;
-            Display.Origin = new Point(-AutoScrollPosition.X, -AutoScrollPosition.Y);
+            KeepOrigin();
             Graphics g = e.Graphics;
             g.InterpolationMode = InterpolationMode.NearestNeighbor;
             g.PixelOffsetMode = PixelOffsetMode.Half;
