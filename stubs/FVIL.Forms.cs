@@ -1,7 +1,8 @@
 /*
  * STAND-IN for the image library's image view control (namespace FVIL.Forms), which cannot be had
  * here. Only the members that src/ and the host call: it paints Image at Display.Magnification
- * with scroll bars, then every enabled overlay of Display, then the pixel grid when it is on.
+ * with scroll bars, then every enabled overlay of Display, then the pixel grid when it is on, and
+ * repaints by itself when an overlay of Display changes.
  */
 using System;
 using System.Drawing;
@@ -18,11 +19,25 @@ namespace FVIL.Forms
     {
         private CFviImage image;
         private Bitmap bitmap;
+        private CFviDisplay display;
 
-        public CFviDisplay Display { get; set; } = new CFviDisplay();
+        /// <summary>What the view shows; it repaints whenever an overlay of it changes.</summary>
+        public CFviDisplay Display
+        {
+            get { return display; }
+            set
+            {
+                if (null != display)
+                    display.Changed -= DisplayChanged;
+                display = value;
+                display.Changed += DisplayChanged;
+                Invalidate();
+            }
+        }
 
         public CFviImageView()
         {
+            Display = new CFviDisplay();
             DoubleBuffered = true;
             AutoScroll = true;
             BackColor = Color.DimGray;
@@ -58,6 +73,8 @@ namespace FVIL.Forms
             KeepOrigin();
             base.Refresh();
         }
+
+        private void DisplayChanged(object sender, EventArgs e) { Invalidate(); }
 
         /// <summary>Tells the display where the view has scrolled to, for DPtoIP and drawing.</summary>
         private void KeepOrigin()

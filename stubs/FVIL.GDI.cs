@@ -6,6 +6,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Linq;
 using System.Runtime.Serialization;
@@ -97,10 +98,38 @@ namespace FVIL.GDI
         }
     }
 
+    /// <summary>A list that tells its owner of each item added, or taken out by Remove or Clear.</summary>
+    public class CFviList<T> : Collection<T>
+    {
+        private readonly Action<T> added, removed;
+
+        internal CFviList(Action<T> added, Action<T> removed) { this.added = added; this.removed = removed; }
+
+        protected override void InsertItem(int index, T item) { base.InsertItem(index, item); added(item); }
+
+        protected override void RemoveItem(int index) { T item = this[index]; base.RemoveItem(index); removed(item); }
+
+        protected override void ClearItems() { List<T> items = this.ToList(); base.ClearItems(); items.ForEach(removed); }
+    }
+
+    /// <summary>Figures drawn together; a change of them or of Enable raises Changed.</summary>
     public class CFviOverlay
     {
-        public List<CFviGdiFigure> Figures { get; } = new List<CFviGdiFigure>();
-        public bool Enable { get; set; } = true;
+        private bool enable = true;
+
+        internal event EventHandler Changed;
+
+        public CFviOverlay() { Figures = new CFviList<CFviGdiFigure>(f => OnChanged(), f => OnChanged()); }
+
+        public CFviList<CFviGdiFigure> Figures { get; }
+
+        public bool Enable
+        {
+            get { return enable; }
+            set { if (enable != value) { enable = value; OnChanged(); } }
+        }
+
+        private void OnChanged() { Changed?.Invoke(this, EventArgs.Empty); }
     }
 
     public class CFviOverlayGrid
@@ -116,7 +145,10 @@ namespace FVIL.GDI
     [Serializable]
     public class CFviDisplay : ISerializable
     {
-        public List<CFviOverlay> Overlays { get; } = new List<CFviOverlay>();
+        /// <summary>Raised when an overlay is added or removed, or one of them changes; the view repaints.</summary>
+        internal event EventHandler Changed;
+
+        public CFviList<CFviOverlay> Overlays { get; }
         public double Magnification { get; set; } = 1.0;
         public CFviOverlayGrid OverlayGrid { get; } = new CFviOverlayGrid();
         public CFviPoint ControlPoint { get; set; }
@@ -124,9 +156,14 @@ namespace FVIL.GDI
         /// <summary>The window pixel of image point (−0.5, −0.5) is −Origin; the view keeps it.</summary>
         internal Point Origin;
 
-        public CFviDisplay() { }
+        public CFviDisplay()
+        {
+            Overlays = new CFviList<CFviOverlay>(
+                o => { o.Changed += OnOverlayChanged; OnOverlayChanged(o, EventArgs.Empty); },
+                o => { o.Changed -= OnOverlayChanged; OnOverlayChanged(o, EventArgs.Empty); });
+        }
 
-        protected CFviDisplay(SerializationInfo info, StreamingContext context)
+        protected CFviDisplay(SerializationInfo info, StreamingContext context) : this()
         {
             Magnification = info.GetDouble("Magnification");
         }
@@ -135,6 +172,8 @@ namespace FVIL.GDI
         {
             info.AddValue("Magnification", Magnification);
         }
+
+        private void OnOverlayChanged(object sender, EventArgs e) { Changed?.Invoke(this, e); }
 
         /// <summary>Window pixel to image pixel, rounded to the nearest.</summary>
         public CFviPoint DPtoIP(Point point, ScalingMode mode)

@@ -56,10 +56,16 @@ namespace CorrelationEdgeSupportTool.Tests
             Assert.AreEqual(30, Edges.Count, "Load ran detection with the node's parameters");
             Field<NumericUpDown>("numericUpDownW").Value = 21;
             Assert.AreEqual(21, node.CorrWidth);
+            Raise("OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 25, 12, 0));
+            Application.DoEvents();
+            int paints = 0;
+            View.Paint += (s, e) => paints++;
             Field<TrackBar>("trackBarMagThre").Value = 255;
             Assert.AreEqual(255, node.CorrMagThre);
             Assert.AreEqual(255, Field<NumericUpDown>("numericUpDownMagThre").Value);
             Assert.IsEmpty(Edges, "detection reran with the higher threshold");
+            Application.DoEvents();
+            Assert.Greater(paints, 0, "the view redraws the new points with the point fixed");
             Field<Button>("buttonSigmoidK_midUp").PerformClick();
             Assert.AreEqual(0.6, node.CorrSigmoidK, 1e-9);
             Assert.AreEqual(60, Field<TrackBar>("trackBarSigmoidK").Value);
