@@ -21,8 +21,10 @@ namespace fvalgcli
     [Flags]
     public enum f_edge_feature_mode
     {
+        FEATURE_NONE = 0,
         FEATURE_DIRECT = 1,
         FEATURE_MAG_SQRT = 2,
+        FEATURE_MAG_SUM = 4,
     }
 
     /// <summary>How pixels outside the image are treated.</summary>
@@ -131,7 +133,8 @@ namespace fvalgcli
         /// <summary>
         /// Correlates the width×height block around every pixel, along X and along Y, with the
         /// step model tanh(0.5·k·d), writes the strength sqrt(gx²+gy²) into dst and returns the
-        /// points that pass mag_threshold and non-maximum suppression, refined to sub-pixel.
+        /// points that pass mag_threshold and non-maximum suppression, refined to sub-pixel. Each
+        /// point's mag is the strength for MAG_SQRT, |gx|+|gy| for MAG_SUM and 0 for neither.
         /// </summary>
         public static int fnFIE_edge_corr_subpix(IMAGE_HANDLE src, IMAGE_HANDLE dst, ref F_EDGE_CORR_PARAMS p,
             f_edge_feature_mode mode, f_border_mode border, DPNT_T offset, ref F_DEDGE_PTR edges, ref int count)
@@ -179,7 +182,8 @@ namespace fvalgcli
                         x = x + delta * ux + offset.x,
                         y = y + delta * uy + offset.y,
                         q = (mode & f_edge_feature_mode.FEATURE_DIRECT) != 0 ? Math.Atan2(gy[x, y], gx[x, y]) * 180.0 / Math.PI : 0.0,
-                        mag = s,
+                        mag = (mode & f_edge_feature_mode.FEATURE_MAG_SQRT) != 0 ? s :
+                              (mode & f_edge_feature_mode.FEATURE_MAG_SUM) != 0 ? Math.Abs(gx[x, y]) + Math.Abs(gy[x, y]) : 0.0,
                     });
                 }
 

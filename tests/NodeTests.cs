@@ -81,6 +81,31 @@ namespace CorrelationEdgeSupportTool.Tests
         }
 
         [Test]
+        public void StrengthModesKeepThePointsAndWriteTheirOwnMag()
+        {
+            var node = NodeOn(Pictures.Draw("diagonal40x30", 40, 30, (x, y) => x + y < 35 ? 50 : 200));
+            var runs = new List<List<F_DEDGE>>();
+            foreach (var mode in new[] { f_edge_feature_mode.FEATURE_MAG_SQRT, f_edge_feature_mode.FEATURE_MAG_SUM, f_edge_feature_mode.FEATURE_NONE })
+            {
+                node.FeatureMode = mode;
+                node.Execute(null, EventArgs.Empty);
+                runs.Add(Edges(node));
+            }
+            List<F_DEDGE> sqrt = runs[0], sum = runs[1], none = runs[2];
+            Assert.IsNotEmpty(sqrt);
+            Func<List<F_DEDGE>, object> where = list => list.Select(e => new { e.x, e.y, e.q }).ToList();
+            Assert.AreEqual(where(sqrt), where(sum), "MAG_SUM finds the same points");
+            Assert.AreEqual(where(sqrt), where(none), "NONE finds the same points");
+            for (int i = 0; i < sqrt.Count; i++)
+            {
+                double q = sqrt[i].q * Math.PI / 180, gx = sqrt[i].mag * Math.Cos(q), gy = sqrt[i].mag * Math.Sin(q);
+                Assert.AreEqual(Math.Abs(gx) + Math.Abs(gy), sum[i].mag, 1e-9, "MAG_SUM is |gx|+|gy|");
+                Assert.Greater(sum[i].mag, sqrt[i].mag, "both axes respond on the diagonal");
+                Assert.AreEqual(0.0, none[i].mag, "NONE keeps no strength");
+            }
+        }
+
+        [Test]
         public void BorderNoneSkipsTheMarginWhereContinuousFindsTheStep()
         {
             var node = NodeOn(Pictures.Step(40, 20, 3));
