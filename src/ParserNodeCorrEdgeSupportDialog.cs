@@ -726,10 +726,17 @@ namespace CorrelationEdgeSupportTool
           return;
         }
         m_parserNode.CorrSigmoidK = value;
-        value = m_parserNode.CorrSigmoidK;
-        textBoxSigmoidK.Text = value.ToString();
+        // The text is rewritten only when the node refused the value, so "1." or "1.50" can be
+        // typed on.
+        if (value != m_parserNode.CorrSigmoidK)
+        {
+          value = m_parserNode.CorrSigmoidK;
+          textBoxSigmoidK.Text = value.ToString();
+        }
         // Moves the trackbar to 100·K truncated, e.g. K=1.234 gives 123, and caps it at Maximum
-        // (1000, meaning K=10) for larger K.
+        // (1000, meaning K=10) for larger K. The trackbar's branch is unhooked meanwhile, so
+        // that position does not overwrite K.
+        trackBarSigmoidK.ValueChanged -= _corrParamChanged;
         if (trackBarSigmoidK.Maximum <= 100.0 * value)
         {
           trackBarSigmoidK.Value = trackBarSigmoidK.Maximum;
@@ -738,6 +745,7 @@ namespace CorrelationEdgeSupportTool
         {
           trackBarSigmoidK.Value = (int)(100 * value);
         }
+        trackBarSigmoidK.ValueChanged += _corrParamChanged;
         //シグモイド関数Kが変更された場合はグラフを更新する
         _drawSigmoidGraphs();
       }

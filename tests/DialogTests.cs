@@ -69,6 +69,14 @@ namespace CorrelationEdgeSupportTool.Tests
             Field<Button>("buttonSigmoidK_midUp").PerformClick();
             Assert.AreEqual(0.6, node.CorrSigmoidK, 1e-9);
             Assert.AreEqual(60, Field<TrackBar>("trackBarSigmoidK").Value);
+            var k = Field<TextBox>("textBoxSigmoidK");
+            k.Text = "1.";
+            k.Text = "1.50";
+            Assert.AreEqual("1.50", k.Text, "typing goes on after the point and a trailing zero");
+            k.Text = "1.234";
+            Assert.AreEqual(1.234, node.CorrSigmoidK, "the trackbar at 123 keeps K");
+            k.Text = "12";
+            Assert.AreEqual(new object[] { 12.0, 1000 }, new object[] { node.CorrSigmoidK, Field<TrackBar>("trackBarSigmoidK").Value });
         }
 
         [Test]
