@@ -381,20 +381,20 @@ namespace CorrelationEdgeSupportTool
                 CFviImage im2 = new CFviImage(im.HorzSize, im.VertSize, ImageType.US16, im.Channel, 1);
                 im2.Window = im.Window;
 
-                int rvlNums = 0;
+                int edgeCount = 0;
                 ret = api.fnFIE_edge_corr_subpix(
                     im.GetFIEChild(), im2.GetFIEChild(),
                     ref corrParams, paramMode, BorderMode, Offset.ToDPNT_T(),
-                    ref pDEdges, ref rvlNums);
+                    ref pDEdges, ref edgeCount);
                 // A nonzero return code becomes an FvException. In that case neither the overlay
                 // nor the outputs are changed, and the previous results stay in place.
                 if(0 != ret) throw new FvException((f_err)ret);
 
                 List<F_DEDGE> edges = new List<F_DEDGE>();
-                // Each of the rvlNums returned points is copied field by field into a new F_DEDGE.
+                // Each of the edgeCount returned points is copied field by field into a new F_DEDGE.
                 // The list handed to the overlay and output therefore does not refer to entries of
                 // pDEdges, which is disposed in finally.
-                for(int i = 0; i < rvlNums; ++i)
+                for(int i = 0; i < edgeCount; ++i)
                 {
                     F_DEDGE e = pDEdges[i];
                     F_DEDGE edge = new F_DEDGE();
