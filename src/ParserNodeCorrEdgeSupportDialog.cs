@@ -835,12 +835,12 @@ namespace CorrelationEdgeSupportTool
     {
       // A third of the node's W, bumped to odd: W=13 gives 4, then 5; W=9 gives 3; W=2 gives 0,
       // then 1, which matches the control's Minimum.
-      int halfW = m_parserNode.CorrWidth / 3;
-      if (halfW % 2 == 0)
+      int height = m_parserNode.CorrWidth / 3;
+      if (height % 2 == 0)
       {
-        halfW++;
+        height++;
       }
-      numericUpDownH.Value = halfW;
+      numericUpDownH.Value = height;
     }
 
     private void buttonVarThreSupport_Click(object sender, EventArgs e)
